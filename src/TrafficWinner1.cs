@@ -1,0 +1,2 @@
+public class TrafficWinner1 : TrafficWinner {
+}

@@ -1,0 +1,2 @@
+public class TrafficWinner2 : TrafficWinner {
+}

@@ -1,0 +1,2 @@
+public class TrafficWinner3 : TrafficWinner {
+}

@@ -1,0 +1,2 @@
+public class TrafficWinner4 : TrafficWinner {
+}
