@@ -67,7 +67,7 @@ public class collisiondetector : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-	cam = (GameObject.FindWithTag("MainCamera")).GetComponent<Camera>();
+	cam = GameObject.FindWithTag("MainCamera").GetComponent<Camera>();
 	b = false;
 	parked = false;
 
@@ -88,7 +88,7 @@ public class collisiondetector : MonoBehaviour {
 
 		//win statement
 		if (col.collider.tag == "winner") {
-			base.StartCoroutine("win");
+			StartCoroutine("win");
 		}
 
 
